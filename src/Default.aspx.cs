@@ -14,7 +14,7 @@ using Telerik.Web.UI;
 namespace TelerikFilteringTEst
 {
     [Serializable]
-    public class TTT
+    public class PlanPackage
     {
         private string _planId;
         private string _pbpId;
@@ -45,13 +45,13 @@ namespace TelerikFilteringTEst
  
         protected global::Telerik.Web.UI.RadGrid snpGrid;
  
-        public List<TTT> View
+        public List<PlanPackage> View
         {
             get
             {
                 // The grid's DataSource is only set within the current request; on later requests
-                // the list is read back from view state, which is why TTT must be serializable.
-                return (List<TTT>)(snpGrid.DataSource ?? ViewState["SNPConfigView"]);
+                // the list is read back from view state, which is why PlanPackage must be serializable.
+                return (List<PlanPackage>)(snpGrid.DataSource ?? ViewState["SNPConfigView"]);
             }
             set
             {
@@ -63,7 +63,7 @@ namespace TelerikFilteringTEst
         protected void OnNeedDataSource(object sender, GridNeedDataSourceEventArgs e)
         {
             // Six fixed rows: H0001 has 001 and 002, H0002 has 005 to 007, and H0003 has 001.
-            View = new List<TTT> { new TTT { PlanId = "H0001", PBPId = "001" }, new TTT { PlanId = "H0001", PBPId = "002" }, new TTT { PlanId = "H0002", PBPId = "005" }, new TTT { PlanId = "H0002", PBPId = "006" }, new TTT { PlanId = "H0002", PBPId = "007" }, new TTT { PlanId = "H0003", PBPId = "001" } };
+            View = new List<PlanPackage> { new PlanPackage { PlanId = "H0001", PBPId = "001" }, new PlanPackage { PlanId = "H0001", PBPId = "002" }, new PlanPackage { PlanId = "H0002", PBPId = "005" }, new PlanPackage { PlanId = "H0002", PBPId = "006" }, new PlanPackage { PlanId = "H0002", PBPId = "007" }, new PlanPackage { PlanId = "H0003", PBPId = "001" } };
  
             
         }
