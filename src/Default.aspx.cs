@@ -89,7 +89,7 @@ namespace TelerikFilteringTEst
 
                 RadComboBox planIdCombo = (RadComboBox)gridFilteringItem.FindControl("planIdFilterComboBox");
                 RadComboBox pbpIdCombo = (RadComboBox)gridFilteringItem.FindControl("pbpIdFilterComboBox");            
-                planIdCombo.DataSource = ((from t in View select t.PlanId)).Distinct().OrderBy(t=>t);
+                planIdCombo.DataSource = (from t in View select t.PlanId).Distinct().OrderBy(t=>t);
                 planIdCombo.DataBind();
                 // The plan combo is bound before its selection is restored, and the package combo
                 // is bound after it, because the package list depends on the selected plan.
@@ -101,7 +101,7 @@ namespace TelerikFilteringTEst
  
                 // An empty SelectedValue means no plan is chosen, so every package is offered;
                 // otherwise only packages of the selected plan are listed.
-                pbpIdCombo.DataSource = ((from t in View where t.PlanId == planIdCombo.SelectedValue || planIdCombo.SelectedValue == string.Empty  select t.PBPId)).Distinct().OrderBy(t=>t);
+                pbpIdCombo.DataSource = (from t in View where t.PlanId == planIdCombo.SelectedValue || planIdCombo.SelectedValue == string.Empty  select t.PBPId).Distinct().OrderBy(t=>t);
                 pbpIdCombo.DataBind();
                 // The saved package filter is restored only if that package still exists for the
                 // chosen plan, so a stale value is never forced onto the combo.
